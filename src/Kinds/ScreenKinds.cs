@@ -1,0 +1,10 @@
+namespace Solo.Admin.SDK.Kinds;
+
+/// <summary>
+/// Screen kinds; CollectionScreenBuilder always sets Collection.
+/// </summary>
+public static class ScreenKinds
+{
+    public const string ActionPanel = "ActionPanel";
+    public const string Collection = "Collection";
+}
