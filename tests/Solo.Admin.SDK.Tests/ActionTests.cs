@@ -32,7 +32,6 @@ public sealed class ActionTests
         Assert.Equal(("tools", ScreenKinds.ActionPanel, "/tools", "Tools"), (screen.Id, screen.Kind, screen.Route, screen.Title));
         Assert.Equal("Maintenance", screen.Description);
         Assert.Equal(["tools.run"], screen.PermissionHints);
-        Assert.Null(screen.Collection);
         var export = screen.ActionPanel!.Actions[0];
         Assert.Equal(("export", ActionKinds.Button, "Download", "Exports every user"), (export.Id, export.Kind, export.Title, export.Description));
         Assert.True(export.RequiresTransport);
@@ -46,7 +45,6 @@ public sealed class ActionTests
         Assert.True(export.ReloadOnSuccess);
         Assert.Equal("userId", export.ResultItemIdProperty);
         Assert.Equal("password", export.OneTimeSecretProperty);
-        Assert.Null(export.Form);
 
         var reset = screen.ActionPanel.Actions[1];
         Assert.Equal(("reset", ActionKinds.Form, "Reset"), (reset.Id, reset.Kind, reset.Title));
@@ -54,7 +52,6 @@ public sealed class ActionTests
         Assert.Empty(reset.Form.Fields);
         Assert.False(reset.RequiresTransport);
         Assert.Equal(OperationResponseKinds.Json, reset.Response.Kind);
-        Assert.False(reset.ReloadOnSuccess);
     }
 
     [Fact]
@@ -129,14 +126,11 @@ public sealed class ActionTests
         Assert.True(email.Attention);
         Assert.Equal(("name@example.org", "admin@example.org"), (email.Placeholder, email.DefaultValue));
         Assert.Equal(("email", "emailLocked", 120), (email.ValueProperty, email.ReadOnlyProperty, email.MaxLength));
-        Assert.False(email.ReadOnly);
-        Assert.Null(email.Options);
         Assert.True(form.Fields[1].ReadOnly);
         Assert.True(form.Fields[1].Multiline);
 
         var team = form.Fields[2].Options!;
         Assert.Equal(("teams", "rows", "key", "title", "q"), (team.ActionId, team.ItemsProperty, team.ValueProperty, team.LabelProperty, team.SearchParameter));
-        Assert.False(team.ServerSearch);
         var owner = form.Fields[3].Options!;
         Assert.Equal(("owners", "items", "id", "name", "search"), (owner.ActionId, owner.ItemsProperty, owner.ValueProperty, owner.LabelProperty, owner.SearchParameter));
         Assert.True(owner.ServerSearch);

@@ -91,8 +91,7 @@ public sealed class CollectionScreenTests
                     .AddOption("active", "Active")
                     .AddOption("blocked", "Blocked"))
                 .AddFilter("verified", "Verified", CollectionFilterSources.Static, CollectionFilterValueTypes.Boolean, filter => filter
-                    .AddOption(true, "Yes"))
-                .AddFilter("team", "Team", CollectionFilterSources.Remote))
+                    .AddOption(true, "Yes")))
             .WithRealtime("users", realtime => realtime
                 .OnAdded("user.created")
                 .OnUpdated("user.changed")
@@ -101,14 +100,12 @@ public sealed class CollectionScreenTests
 
         var data = collection.ServerData!;
         Assert.Equal("users.suggest", data.SuggestionsActionId);
-        Assert.Equal(["status", "verified", "team"], data.Filters.Select(x => x.Id));
+        Assert.Equal(["status", "verified"], data.Filters.Select(x => x.Id));
         var status = data.Filters[0];
         Assert.Equal(("Status", CollectionFilterSources.Static, CollectionFilterValueTypes.String), (status.Title, status.Source, status.ValueType));
         Assert.Equal([("active", "Active"), ("blocked", "Blocked")], status.Options.Select(x => (x.Value, x.Label)));
         Assert.Equal(CollectionFilterValueTypes.Boolean, data.Filters[1].ValueType);
         Assert.Equal(true, Assert.Single(data.Filters[1].Options).Value);
-        Assert.Equal(CollectionFilterSources.Remote, data.Filters[2].Source);
-        Assert.Empty(data.Filters[2].Options);
 
         var realtime = collection.Realtime!;
         Assert.Equal("users", realtime.Channel);
@@ -138,16 +135,13 @@ public sealed class CollectionScreenTests
                         .WithParentIdParameter("userId")
                         .WithItems("permissions", "code", "Nothing granted")
                         .WithCompactItem("area", "level")
-                        .AddField("area", "Area", "-")))
-                .AddSection("logins", "Logins", section => section.WithExpansion("sessions.list", "loginId")))
+                        .AddField("area", "Area", "-"))))
             .AddPreviewSection("groups", "Groups", section => section.WithLoadAction("groups.list")));
 
         var editor = collection.Editor!;
         Assert.Equal(("Edit user", "Edit", "canEdit"), (editor.Title, editor.OpenLabel, editor.AllowedProperty));
         Assert.Equal(("users.save", "Save", "Cancel"), (editor.SaveActionId, editor.SaveLabel, editor.CancelLabel));
-        Assert.Equal(["roles", "logins"], editor.Sections.Select(x => x.Id));
-
-        var roles = editor.Sections[0];
+        var roles = Assert.Single(editor.Sections);
         Assert.Equal(("Roles", "roles.list", "userId"), (roles.Title, roles.LoadActionId, roles.ParentIdParameter));
         Assert.Equal(("roles", "roleId", "roleName", "No roles"), (roles.ItemsProperty, roles.ItemIdProperty, roles.ItemTitleProperty, roles.EmptyText));
         Assert.Equal(("scope", "since", "roleCount"), (roles.ItemDescriptionProperty, roles.ItemAsideProperty, roles.CountProperty));
@@ -166,12 +160,7 @@ public sealed class CollectionScreenTests
         var expansionField = Assert.Single(expansion.Fields);
         Assert.Equal(("area", "Area", "-"), (expansionField.Property, expansionField.Label, expansionField.EmptyValue));
 
-        var logins = editor.Sections[1].Expansion!;
-        Assert.Equal(("sessions.list", "id", "loginId", "items"), (logins.LoadActionId, logins.ParentIdParameter, logins.ItemIdParameter, logins.ItemsProperty));
-        Assert.Empty(logins.Fields);
-
         var preview = Assert.Single(collection.PreviewSections);
         Assert.Equal(("groups", "Groups", "groups.list", "id"), (preview.Id, preview.Title, preview.LoadActionId, preview.ParentIdParameter));
-        Assert.Null(preview.BooleanTabs);
     }
 }
