@@ -1,4 +1,5 @@
 using Solo.Admin.SDK.Definitions;
+using Solo.Admin.SDK.Kinds;
 using Solo.Admin.SDK.Records;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +31,7 @@ namespace Solo.Admin.SDK.Builders
             Id = id;
             Title = title;
             RequiresTransport = true;
-            ResponseKind = "None";
+            ResponseKind = OperationResponseKinds.None;
         }
 
         private string Title { get; set; }
@@ -106,7 +107,7 @@ namespace Solo.Admin.SDK.Builders
         /// </summary>
         public ActionBuilder AsButton()
         {
-            Kind = "Button";
+            Kind = ActionKinds.Button;
             FormBuilder = null;
             return this;
         }
@@ -116,7 +117,7 @@ namespace Solo.Admin.SDK.Builders
         /// </summary>
         public ActionBuilder WithInlineForm(System.Action<InlineFormBuilder>? configure = null)
         {
-            Kind = "Form";
+            Kind = ActionKinds.Form;
             var formBuilder = new InlineFormBuilder();
             configure?.Invoke(formBuilder);
             FormBuilder = formBuilder;
@@ -162,7 +163,7 @@ namespace Solo.Admin.SDK.Builders
 
         public ActionBuilder WithFileResponse(string fileName, string contentType)
         {
-            ResponseKind = "File";
+            ResponseKind = OperationResponseKinds.File;
             FileName = fileName;
             ContentType = contentType;
             return this;

@@ -1,4 +1,5 @@
 using Solo.Admin.SDK.Definitions;
+using Solo.Admin.SDK.Kinds;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -56,7 +57,7 @@ namespace Solo.Admin.SDK.Builders
         internal ScreenDefinition Build() => new()
         {
             Id = Id,
-            Kind = "ActionPanel",
+            Kind = ScreenKinds.ActionPanel,
             Route = Route,
             Title = Title,
             Description = Description,

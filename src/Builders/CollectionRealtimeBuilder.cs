@@ -1,4 +1,5 @@
 using Solo.Admin.SDK.Definitions;
+using Solo.Admin.SDK.Kinds;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -21,10 +22,10 @@ namespace Solo.Admin.SDK.Builders
         /// <summary>
         /// Several names may map to the same kind, and one name may be registered twice.
         /// </summary>
-        public CollectionRealtimeBuilder OnAdded(string eventName) => AddEvent(eventName, "Added");
-        public CollectionRealtimeBuilder OnUpdated(string eventName) => AddEvent(eventName, "Updated");
-        public CollectionRealtimeBuilder OnDeleted(string eventName) => AddEvent(eventName, "Deleted");
-        public CollectionRealtimeBuilder OnRefresh(string eventName) => AddEvent(eventName, "Refresh");
+        public CollectionRealtimeBuilder OnAdded(string eventName) => AddEvent(eventName, CollectionRealtimeEventKinds.Added);
+        public CollectionRealtimeBuilder OnUpdated(string eventName) => AddEvent(eventName, CollectionRealtimeEventKinds.Updated);
+        public CollectionRealtimeBuilder OnDeleted(string eventName) => AddEvent(eventName, CollectionRealtimeEventKinds.Deleted);
+        public CollectionRealtimeBuilder OnRefresh(string eventName) => AddEvent(eventName, CollectionRealtimeEventKinds.Refresh);
 
         internal CollectionRealtimeDefinition Build() => new()
         {
