@@ -27,11 +27,10 @@ namespace Solo.Admin.SDK.Builders
         /// </summary>
         public CollectionFilterBuilder AddOption(object value, string label)
         {
-            var options = new List<CollectionFilterOptionDefinition>(_definition.Options)
+            _definition.Options = new List<CollectionFilterOptionDefinition>(_definition.Options)
             {
                 new() { Value = value, Label = label }
             };
-            _definition.Options = options;
             return this;
         }
 
